@@ -1,6 +1,4 @@
 using System.Windows.Forms;
-using DevExpress.LookAndFeel;
-using DevExpress.Skins;
 using DevExpress.XtraEditors;
 
 namespace DxHelper
