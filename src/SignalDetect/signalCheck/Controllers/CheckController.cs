@@ -85,13 +85,13 @@ namespace CheckServer.Controllers
                     {
                         return Error<ResampleResponseDto>("文件路径无效");
                     }
-                    var outFile = Path.Combine(temDir, (Guid.NewGuid().ToString() + ".dat"));
+                    var outFile = Path.Combine(temDir, Guid.NewGuid().ToString() + ".dat");
                     // 计算最大公约数
                     var gcdVal = Gcd(dto.FsHz, dto.OutFsHz);
                     // 上变采样倍数
                     var upVal = dto.OutFsHz / gcdVal;
                     // 下变采样倍数
-                    var downVal = (dto.FsHz / gcdVal);
+                    var downVal = dto.FsHz / gcdVal;
                     // 变采样处理
                     var outF = ReSampleHelper.Resample(inFile, outFile, upVal, downVal, dto.TimeoutSeconds);
                     if (!string.IsNullOrWhiteSpace(outF))
@@ -106,7 +106,7 @@ namespace CheckServer.Controllers
                         }
                         else
                         {
-                            return Error<ResampleResponseDto>($"变采样后的文件未能生成");
+                            return Error<ResampleResponseDto>("变采样后的文件未能生成");
                         }
                     }
                     else
@@ -117,7 +117,7 @@ namespace CheckServer.Controllers
                 catch (Exception e)
                 {
                     Log.Error(e, "变采样算法执行异常");
-                    return Error<ResampleResponseDto>($"变采样算法执行异常");
+                    return Error<ResampleResponseDto>("变采样算法执行异常");
                 }
             });
             return res;
@@ -155,7 +155,7 @@ namespace CheckServer.Controllers
                 catch (Exception e)
                 {
                     Log.Error(e, "信号识别算法执行异常");
-                    return Error<List<SignalProcResDto>>($"信号识别算法执行异常");
+                    return Error<List<SignalProcResDto>>("信号识别算法执行异常");
                 }
             });
         }
